@@ -131,6 +131,7 @@ if(exit != true)
 			
 			if(GUI.Button(sharepos,"",sharebtn))
 			{
+				Application.OpenURL("https://www.facebook.com/sharer/sharer.php?u="+System.Uri.EscapeDataString("https://play.google.com/store/apps/details?id="+Application.bundleIdentifier));
 			}
 			
 			if(GUI.Button(morePos,"",moreStyle))

@@ -42,6 +42,15 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void ShareOpensTheShareLinkOfTheGamesStorePageAndTheMenuStays()
+	{
+		string output = Run("click 650 320\nclick 0 0\n");
+		Assert.Contains("button Share_off 600,290,150,60\nOpenURL https://www.facebook.com/sharer/sharer.php?u=https%3A%2F%2Fplay.google.com%2Fstore%2Fapps%2Fdetails%3Fid%3DMenus\n", output);
+		Assert.DoesNotContain("LoadLevel", output);
+		Assert.Equal(3, Count(output, "button Share_off"));
+	}
+
+	[Fact]
 	public void ExitAndEscapeOpenTheQuitDialogWhoseNoReturnsAndYesQuits()
 	{
 		// Frames: menu; Exit: menu and dialog; No: dialog; menu; Escape: dialog; Yes: dialog, and no more.

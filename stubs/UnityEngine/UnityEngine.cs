@@ -109,6 +109,12 @@ namespace UnityEngine
 
 	public static class Application
 	{
+		// Unity takes it from the player settings; here it is the name of the running program's assembly.
+		public static string bundleIdentifier
+		{
+			get { return TextPlayer.scenes[0].script.Assembly.GetName().Name; }
+		}
+
 		public static void LoadLevel(string name)
 		{
 			LoadLevel(Array.FindIndex(TextPlayer.scenes, scene => scene.name == name), name);
