@@ -47,6 +47,7 @@ public class main_menu : MonoBehaviour {
 		PlayerPrefs.SetInt("banner",0);
 		PlayerPrefs.SetInt("ad",0);
 		exit =false;
+		IsSound = AudioListener.volume > 0;
 
 			exitbutton.normal.background = (Texture2D)Resources.Load("exit");
 			exitbutton.hover.background = (Texture2D)Resources.Load("exit selector");
@@ -140,6 +141,12 @@ if(exit != true)
 			
 			if(GUI.Button(exitbuttonpos ,"",exitbutton))
 			exit=true;
+			
+			if(GUI.Button(soundpos,"",IsSound ? soundon : soundoff))
+			{
+				IsSound = !IsSound;
+				AudioListener.volume = IsSound ? 1 : 0;
+			}
 			
 }
 			// Checked again after the menu block, so an exit click shows the dialog in the same

@@ -51,6 +51,15 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void TheSoundButtonTurnsSoundOffAndOnAndItsStateHoldsAcrossPlayAndBack()
+	{
+		// Frames: on; click: on, then off; Play: off; Back: off; click: off, then on.
+		string output = Run("click 40 40\n" + Play + Back + "click 40 40\nclick 0 0\n");
+		Assert.Equal("on on off off off on", string.Join(" ", Regex.Matches(output, @"button music_(\w+) ").Select(match => match.Groups[1].Value)));
+		Assert.Equal(1, AudioListener.volume);
+	}
+
+	[Fact]
 	public void ExitAndEscapeOpenTheQuitDialogWhoseNoReturnsAndYesQuits()
 	{
 		// Frames: menu; Exit: menu and dialog; No: dialog; menu; Escape: dialog; Yes: dialog, and no more.
@@ -99,7 +108,7 @@ public class MenuTests
 		string output = Run(Play + Back + Play + "esc\n");
 		Assert.Equal(2, Count(output, "LoadLevel Mainmenu"));
 		Assert.Contains("escape\nLoadLevel Mainmenu\n", output);
-		Assert.EndsWith("button exit 470,350,150,60\n", output);
+		Assert.Contains("texture title", output.Substring(output.LastIndexOf("LoadLevel Mainmenu")));
 	}
 
 	[Fact]

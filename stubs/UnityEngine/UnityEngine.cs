@@ -97,6 +97,12 @@ namespace UnityEngine
 		public static int width, height;
 	}
 
+	public static class AudioListener
+	{
+		// The master volume, 1 at each start of the player.
+		public static float volume;
+	}
+
 	public enum KeyCode { Escape }
 
 	public static class Input
@@ -209,6 +215,7 @@ namespace UnityEngine
 			Screen.width = args.Length > 1 ? int.Parse(args[0]) : 800;
 			Screen.height = args.Length > 1 ? int.Parse(args[1]) : 480;
 			quit = false;
+			AudioListener.volume = 1;
 			Load(0);
 			string line;
 			while(!quit && (line = Console.ReadLine()) != null && line.Trim() != "quit")
