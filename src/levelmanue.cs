@@ -149,7 +149,6 @@ public class levelmanue : MonoBehaviour {
 	
 	 public void createLevelItem(int level,float x,float y,float w,float h,GUIStyle lvltextur)
 	{
-		int _score =PlayerPrefs.GetInt("level"+level);
 
 	 	
 		
@@ -165,8 +164,6 @@ public class levelmanue : MonoBehaviour {
 
 
 		Rect area = new Rect(x,y,w,h);
-			int width = (int)area.width;
-			int height = (int)area.height;
 		
 		
 		// The button is evaluated before the lock test, so it is always drawn. A click on a locked
